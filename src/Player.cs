@@ -166,8 +166,8 @@ public class Player{
 		return currentexp;
 	}
 	public void goLevelUp(){
-		getexp (0);
 		currentlevel++;
+		getexp (0);
 	}
 	public int showlevel(){
 		// The level is clamped to 999 every time it is read.

@@ -1,0 +1,16 @@
+public class CustomEnum
+{
+	public enum rarity
+	{
+		normal,
+		rare,
+		epic,
+		legendary
+	}
+
+	public enum gifttype
+	{
+		gold,
+		crown
+	}
+}
