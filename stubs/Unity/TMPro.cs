@@ -1,19 +1,8 @@
-// Stand-in for the TextMeshPro plug-in (TMPro): a text element; setting its text prints it as the
-// screen would show it.
-using System;
-
+// Stand-in for the TextMeshPro plug-in (TMPro): a text element. Here it shares the UI text's stand-in,
+// so setting its text prints it as the screen would show it.
 namespace TMPro
 {
-	public class TextMeshProUGUI : UnityEngine.UI.Graphic
+	public class TextMeshProUGUI : UnityEngine.UI.Text
 	{
-		string shown;
-
-		public string text {
-			get { return shown; }
-			set {
-				shown = value;
-				Console.WriteLine (gameObject.name + ": " + value);
-			}
-		}
 	}
 }
