@@ -41,6 +41,7 @@ public class MainScene
 		game.text_rewardinfo = add<Text> ("Reward");
 		online = root.AddComponent<Manager_Online> ();
 		online.panel_googlelogin = make ("Google login panel", null);
+		online.panel_googlelogin.SetActive (false);
 		online.input_newname = add<InputField> ("New name");
 		Manager_Friends friends = root.AddComponent<Manager_Friends> ();
 		friends.text_name = add<Text> ("Friends panel name");

@@ -102,6 +102,7 @@ public class Manager_Online : SingletonMono<Manager_Online>
         {
             panel_googlelogin.SetActive(true);
         }
+        firstcall = false;
     }
 
      public bool isOnline()

@@ -118,9 +118,7 @@ public class Player{
 			}
 		}
 		if(crown > 0){
-			if (this.crown >= crown) {
-				b= true;
-			}
+			b= this.crown >= crown && (gold <= 0 || this.gold >= gold);
 		}
 		if(crown == 0 && gold == 0){
 			b=true;

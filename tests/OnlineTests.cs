@@ -32,6 +32,15 @@ public class OnlineTests
 		scene = SceneTests.offlineScene ();
 		Assert.Equal (OnlineMessageCatalog.getMessage (10), info (scene));
 		Assert.Equal ("Login Failed", Manager_Loadingscreen.loadingscreen.text.text);
+
+		// Without the sign-in, the start stays quiet and the next try shows the sign-in panel. The login
+		// of another test stays for the process, so this calls the try that isOnline starts.
+		Environment.SetEnvironmentVariable ("PLAYGAMES_DECLINE", "yes");
+		scene = SceneTests.offlineScene ();
+		Environment.SetEnvironmentVariable ("PLAYGAMES_DECLINE", null);
+		Assert.False (scene.online.panel_googlelogin.activeSelf);
+		scene.online.StartCoroutine (scene.online.loginplayer ());
+		Assert.True (scene.online.panel_googlelogin.activeSelf);
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the Google Play Games sign-in service (GooglePlayGames): one local account, whose id and
-// name come from the environment variables PLAYGAMES_ID and PLAYGAMES_NAME.
+// name come from the environment variables PLAYGAMES_ID and PLAYGAMES_NAME. With PLAYGAMES_DECLINE set,
+// the player declines the sign-in.
 using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
@@ -21,8 +22,9 @@ namespace GooglePlayGames
 
 		public void Authenticate (Action<bool> callback)
 		{
-			Debug.Log ("Signed in as " + userName);
-			callback (true);
+			bool declined = Environment.GetEnvironmentVariable ("PLAYGAMES_DECLINE") != null;
+			Debug.Log (declined ? "Sign-in declined" : "Signed in as " + userName);
+			callback (!declined);
 		}
 	}
 }
