@@ -31,8 +31,8 @@ public class Manager_Online : SingletonMono<Manager_Online>
         Manager_Loadingscreen.loadingscreen.setText("Login User");
 
         this.game = game;
-        manager_friends = (Manager_Friends)base.gameObject.GetComponent(typeof(Manager_Friends));
-        manager_message = (Manager_Messages)base.gameObject.GetComponent(typeof(Manager_Messages));
+        manager_friends = (Manager_Friends)gameObject.GetComponent(typeof(Manager_Friends));
+        manager_message = (Manager_Messages)gameObject.GetComponent(typeof(Manager_Messages));
         manager_friends.ini(this);
 
         yield return StartCoroutine(loginplayer());
@@ -42,8 +42,7 @@ public class Manager_Online : SingletonMono<Manager_Online>
 
     public IEnumerator loginplayer()
     {
-        bool fakelogin = false;
-        if ((GooglePlayHandler.loginstate && game.currentplayer != null) || fakelogin)
+        if (GooglePlayHandler.loginstate && game.currentplayer != null)
         {
             Debug.Log("LOGINN");
             firstcall = false;
@@ -55,13 +54,11 @@ public class Manager_Online : SingletonMono<Manager_Online>
             form.AddField("ARENA", game.currentplayer.current_arena_id);
             form.AddField("PRESTIGE", game.currentplayer.prestige);
             form.AddField("VERSIONCODE", Application.version);
-            WWW w=null;
-            byte[] rawData = form.data;
 
             Dictionary<string, string> head = new Dictionary<string, string>();
             head.Add("Authorization", "Basic " + System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("YOUR_API_USER" +  ":" +  "YOUR_API_PASSWORD")));
 
-            w = new WWW(Gamedaten.serverurl + "login_or_create_new_user.php", rawData, head);
+            WWW w = new WWW(Gamedaten.serverurl + "login_or_create_new_user.php", form.data, head);
             yield return w;
 
             if (w.error != null)
@@ -76,8 +73,7 @@ public class Manager_Online : SingletonMono<Manager_Online>
                 if (N["status"].AsBool && N["player"]["status"].AsBool)
                 {
                     Manager_Loadingscreen.loadingscreen.setText("Login Success");
-                    int onlinid = N["player"]["result"]["ID"].AsInt;
-                    friendcode = onlinid;
+                    friendcode = N["player"]["result"]["ID"].AsInt;
                     username = N["player"]["result"]["USERNAME"];
 
                     login = true;
@@ -136,21 +132,17 @@ public class Manager_Online : SingletonMono<Manager_Online>
              canrename = true;
              yield break; 
          }
-         bool fakelogin = false;
-         if ((login && game.currentplayer != null && game.canbuy(10000, 0)) || (fakelogin && game.canbuy(10000, 0)))
+         if (login && game.currentplayer != null && game.canbuy(10000, 0))
          {
              game.buy(10000, 0);
              WWWForm form = new WWWForm();
-             PlayGamesLocalUser user = (PlayGamesLocalUser)Social.localUser;
              form.AddField("USERID", friendcode);
              form.AddField("NEWNAME", newname);            
-             WWW w = null;
-             byte[] rawData = form.data;
 
              Dictionary<string, string> head = new Dictionary<string, string>();
              head.Add("Authorization", "Basic " + System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("YOUR_API_USER" + ":" + "YOUR_API_PASSWORD")));
 
-             w = new WWW(Gamedaten.serverurl + "rename_user.php", rawData, head);
+             WWW w = new WWW(Gamedaten.serverurl + "rename_user.php", form.data, head);
              yield return w;
 
              if (w.error != null)
