@@ -45,7 +45,6 @@ public class OpenExternLink : MonoBehaviour {
 	}
 
 	public void openLink(string link){
-		float timestart = Time.timeSinceLevelLoad;
 		Application.OpenURL(link);
 	}
 

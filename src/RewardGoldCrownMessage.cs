@@ -62,9 +62,8 @@ public class RewardGoldCrownMessage : MonoBehaviour {
 	}
 
 	private IEnumerator checkGiftOnline(){
-		bool tmp = false;
 		// While offline nothing is sent, and the button simply comes back.
-		if (SingletonMono<Manager_Online>.instance.isOnline () ||tmp) {
+		if (SingletonMono<Manager_Online>.instance.isOnline ()) {
 			WWWForm form = new WWWForm ();
 			form.AddField ("USERID", Manager_Online.friendcode);
 			form.AddField ("MESSAGESECRET", messagesecret);
@@ -73,15 +72,10 @@ public class RewardGoldCrownMessage : MonoBehaviour {
 			Debug.Log (Manager_Online.friendcode);
 			Debug.Log(messageid);
 			Debug.Log(fromuser);
-			WWW w = null;
-
-
-
-			byte[] rawData = form.data;
 			Dictionary<string, string> head = new Dictionary<string, string>();
 			head.Add("Authorization", "Basic " + System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("USERNAME:PASSWORD")));
 
-			w = new WWW(Gamedaten.serverurl + "checkGoldCrownGift.php", rawData, head);
+			WWW w = new WWW(Gamedaten.serverurl + "checkGoldCrownGift.php", form.data, head);
 			yield return w;
 			// On a network error code 10 is shown. The gift stays unclaimed and this view stays
 			// open.
