@@ -55,8 +55,7 @@ public class Player{
 		}
 		if (collectetcardsrarity.ContainsKey (rarity)) {
 			int temp = (int)collectetcardsrarity [rarity];
-			int newval = temp + count;
-			collectetcardsrarity [rarity] = newval;
+			collectetcardsrarity [rarity] = temp + count;
 		} else {
 			collectetcardsrarity.Add (rarity, count);
 		}
@@ -70,8 +69,7 @@ public class Player{
 			collectetcardsrarity = new Hashtable ();
 		}
 		if(collectetcardsrarity.ContainsKey(rarity)){
-			int value = (int)collectetcardsrarity [rarity];
-			return value;
+			return (int)collectetcardsrarity [rarity];
 		}
 		return 0;
 	}
@@ -87,8 +85,7 @@ public class Player{
 
 	public Cardcounter get_cardcounter_by_id(int card_id){
 		if (cards.ContainsKey (card_id)) {
-			Cardcounter c = (Cardcounter)cards[card_id];
-			return c;
+			return (Cardcounter)cards[card_id];
 		} else {
 			return null;
 		}
